@@ -38,7 +38,7 @@ namespace SelvaNex.RUD
              for (int i = 0; i < ebuff.Length; i++)
              {
                  if(ebuff[i]>9)
-                     buffer[2+i] = (byte)(ebuff[i] + 65);//A..F
+                     buffer[2+i] = (byte)(ebuff[i] - 10 + 65);//A..F
                  else
                     buffer[2+i] = (byte)(ebuff[i] + 48);//0..9
              }
@@ -90,7 +90,7 @@ namespace SelvaNex.RUD
             for (int i = 0; i < ebuff.Length; i++)
             {
                 if (ebuff[i] > 9)
-                    buffer[2 + i] = (byte)(ebuff[i] + 65);//A..F
+                    buffer[2 + i] = (byte)(ebuff[i] - 10 + 65);//A..F
                 else
                     buffer[2 + i] = (byte)(ebuff[i] + 48);//0..9
             }
@@ -115,7 +115,7 @@ namespace SelvaNex.RUD
                 for (int j = 0; j < b.Length; j++)
                 {
                     if (b[j] > 9)
-                        buffer[index] = (byte)(b[j] + 65);//A..F
+                        buffer[index] = (byte)(b[j] - 10 + 65);//A..F
                     else
                         buffer[index] = (byte)(b[j] + 48);//0..9
 
@@ -199,7 +199,7 @@ namespace SelvaNex.RUD
             for (int i = 0; i < ebuff.Length; i++)
             {
                 if (ebuff[i] > 9)
-                    buffer[2 + i] = (byte)(ebuff[i] + 65);//A..F
+                    buffer[2 + i] = (byte)(ebuff[i] - 10 + 65);//A..F
                 else
                     buffer[2 + i] = (byte)(ebuff[i] + 48);//0..9
             }
@@ -254,7 +254,7 @@ namespace SelvaNex.RUD
             for (int i = 0; i < ebuff.Length; i++)
             {
                 if (ebuff[i] > 9)
-                    buffer[2 + i] = (byte)(ebuff[i] + 65);//A..F
+                    buffer[2 + i] = (byte)(ebuff[i] - 10 + 65);//A..F
                 else
                     buffer[2 + i] = (byte)(ebuff[i] + 48);//0..9
             }
