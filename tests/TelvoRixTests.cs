@@ -78,7 +78,7 @@ namespace Tests
     }
 
     [Fact]
-    public void BlockReadWithAKeyTheSectorRefuses()
+    public void BlockReadWithAWrongKeyOrSector()
     {
       Ui.PutCard("11223355");
       using (Form1 form = OpenConnected())
@@ -87,6 +87,8 @@ namespace Tests
         Ui.Find<RadioButton>(form, "radioButtonKeyB").Checked = true;
         Assert.Equal(new[] { "Wrong key type" }, Ui.Click(form, "buttonRead"));
         Assert.Equal(new string('0', 32), Ui.Text(form, "textBoxData"));
+        Ui.SetText(form, "textBoxSector", "16");
+        Assert.Equal(new[] { "Wrong sector" }, Ui.Click(form, "buttonRead"));
       }
     }
 

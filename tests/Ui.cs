@@ -57,7 +57,7 @@ namespace Tests
 
     /// <summary>
     /// Clicks the named button. Every message box it opens is closed and its text returned; any
-    /// other modal window is handed to dialog.
+    /// other modal window is handed to dialog, or, with none, closed and its title returned.
     /// </summary>
     public static List<string> Click(Control parent, string button, Action<Form> dialog = null)
     {
@@ -68,14 +68,14 @@ namespace Tests
         foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
         {
           FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-          if (text != null)
+          if (text == null && dialog != null)
           {
-            boxes.Add((string)text.GetValue(form));
-            form.Close();
+            dialog(form);
           }
           else
           {
-            dialog(form);
+            boxes.Add(text == null ? form.Text : (string)text.GetValue(form));
+            form.Close();
           }
         }
       };
