@@ -109,9 +109,10 @@ uint32_t readCardIDTerminal(uint8_t id, const char *frame, uint8_t length, uint8
 {
   char payload[64];
   uint32_t result = answer(id, 'M', '0', frame, length, payload);
-  size_t count = strlen(payload) / 2;
+  size_t count;
   *card_id_length = 0;
   if (result != MIFARE_OK) return result;
+  count = strlen(payload) / 2;
   if (count > 10 || strlen(payload) % 2 != 0 || !hex_bytes(payload, count, card_id))
     return MIFARE_WRONG_EPSO_FRAME;
   *card_id_length = (uint8_t)count;
