@@ -79,9 +79,10 @@ static uint32_t block_request(char f2, uint8_t id, uint8_t sector, uint8_t block
   return request(id, 'M', f2, text, frame, length);
 }
 
+/* Fills the whole buffer of length characters that the caller names: the text, then NULs. */
 uint32_t mifareLibVer(char *version, int length)
 {
-  snprintf(version, (size_t)length, "DrataraMifare stand-in 1.0");
+  strncpy(version, "DrataraMifare stand-in 1.0", (size_t)length);
   return MIFARE_OK;
 }
 

@@ -196,9 +196,10 @@ static int reply(device *d, const char *request, const char *data, size_t length
   return RUD3_OK;
 }
 
+/* Fills the whole buffer of length characters that the caller names: the text, then NULs. */
 uint32_t rud3LibVer(char *version, int length)
 {
-  snprintf(version, (size_t)length, "SelvaNex3 stand-in 1.0");
+  strncpy(version, "SelvaNex3 stand-in 1.0", (size_t)length);
   return RUD3_OK;
 }
 

@@ -118,10 +118,10 @@ namespace TelvoRix
            Title = name;
         }
         /// <summary>
-        /// Setting a new function name also empties both data lists so one instance can log a fresh
-        /// exchange.
+        /// Setting a new function name also starts both data lists afresh, with their plain titles,
+        /// so one instance can log a fresh exchange.
         /// </summary>
-        public string FunctionName { set { Title = value; Terminal.Clear(); Host.Clear(); } }
+        public string FunctionName { set { Title = value; Terminal = new Data("Terminal"); Host = new Data("Host"); } }
         /// <summary>
         /// No separator is added, so the value is appended directly after the current title.
         /// </summary>

@@ -13,14 +13,14 @@ namespace TelvoRix {
         /// </summary>
         static loadDrataraLibrary()
         {
-            string sPath = ".";
+            string sPath = AppDomain.CurrentDomain.BaseDirectory;
             string libFolder = "lib";
             string DrataraUSB = "DrataraUSBHID";
             string SelvaNex3 = "SelvaNex3";
             string DrataraMifare = "DrataraMifare";
             try
             {
-                if (!Directory.Exists(sPath))
+                if (!Directory.Exists(Path.Combine(sPath, libFolder)))
                 {
                     // the process don't find the path of the libs
                     Console.WriteLine("-------------------- 0");
@@ -44,24 +44,24 @@ namespace TelvoRix {
                 // after changed the current location tests again if the path is valid
                 if (Directory.Exists(sPath)) {
                     Console.WriteLine("-------------------- 1");
-                    // Example: ".\lib\DrataraMifare\DrataraMifare.dll", relative to the current
-                    // directory.
+                    // Example: "<application folder>\lib\DrataraMifare\DrataraMifare.dll"; a library
+                    // that does not load is reported.
                     string ls = Path.Combine(sPath, libFolder, DrataraMifare, DrataraMifare + ".dll");
                     if (Path.HasExtension(ls))
-                    { LoadLibrary(ls); }
+                    { if (LoadLibrary(ls) == IntPtr.Zero) InfoBuffer.error("---------Library load error\n" + ls); }
                     
                     ls = Path.Combine(sPath, libFolder, DrataraUSB, DrataraUSB + ".dll");
                     if (Path.HasExtension(ls))
-                    { LoadLibrary(ls); }
+                    { if (LoadLibrary(ls) == IntPtr.Zero) InfoBuffer.error("---------Library load error\n" + ls); }
                     
                     ls = Path.Combine(sPath, libFolder, SelvaNex3, SelvaNex3 + ".dll");
                     if (Path.HasExtension(ls))
-                    { LoadLibrary(ls); }
+                    { if (LoadLibrary(ls) == IntPtr.Zero) InfoBuffer.error("---------Library load error\n" + ls); }
                 }
             }
             catch (Exception e)
             {
-                // Only exceptions reach the message buffer, for example from the path calls above.
+                // Exceptions, for example from the path calls above, reach the message buffer as well.
                 InfoBuffer.error("---------Library load error\n" + e.Message);
             }
 

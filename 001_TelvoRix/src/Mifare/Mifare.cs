@@ -282,9 +282,8 @@ namespace TelvoRix.Mifare
           string Version = string.Empty;
           try
           {
-            // MaxCapacity is the StringBuilder's upper limit, not its 64-character initial
-            // capacity, so the length passed can exceed the buffer allocated.
-            uint result = EpsoParser.mifareLibVer(version, version.MaxCapacity);
+            // The length passed is the 64-character capacity of the buffer.
+            uint result = EpsoParser.mifareLibVer(version, version.Capacity);
             if (result == EpsoParser.MIFARE_OK) { Version = version.ToString() + Environment.NewLine; }
             Version += Usb.getLibraryVersion();
           }
@@ -578,13 +577,13 @@ namespace TelvoRix.Mifare
             string Frame = TelvoRix.RUD3_v2.Epso.writeCardCode(ID, cardCode);
             string Answer = string.Empty;
             Answer = Communication(Frame.ToCharArray());
-            // Returns true whenever any answer arrives; the parsed answer is only logged, not
-            // checked.
+            // Returns true only when the answer parses as a write card code reply; getAnswer gives
+            // an empty string for any other answer.
             if (!Answer.Equals(string.Empty))
             {
               Answer = TelvoRix.RUD3_v2.Epso.getAnswer(Answer, 53, 49);
               consol.AddTreminalData("Write card code",Answer);
-              return true;
+              return !Answer.Equals(string.Empty);
             }
           }
           catch (Exception ex)

@@ -67,7 +67,7 @@ namespace TelvoRix.RUD3
             {
                 // On failure an empty string is returned and the finally block reports the status
                 // code.
-                returnLibrary = rud3.rud3LibVer(ver, ver.MaxCapacity);
+                returnLibrary = rud3.rud3LibVer(ver, ver.Capacity);
                 if (returnLibrary != rud3.RUD3_OK) return String.Empty;
                 version = ver.ToString();
             }

@@ -90,7 +90,7 @@ namespace TelvoRix.RUD3
         public static extern uint rud3GetPort(StringBuilder SerialNumber, StringBuilder Port);
 
         [DllImport("SelvaNex3.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern uint rud3GetDeviceType(StringBuilder SerialNumber, uint DeviceType);
+        public static extern uint rud3GetDeviceType(StringBuilder SerialNumber, ref uint DeviceType);
 
         /// <summary>
         /// On success the library fills RudHandle; later Read, Write and Close calls pass the same
