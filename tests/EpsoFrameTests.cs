@@ -30,6 +30,8 @@ namespace Tests
       Assert.Equal(WithBcc(SOH + "S0BE1" + STX + ETX) + '\0', TelvoRixEpso.readSignature(0x0B));
       Assert.Equal(WithBcc(SOH + "S0051" + STX + "CODE" + ETX).PadRight(64, '\0'),
                    TelvoRixEpso.writeCardCode(0, "CODE".ToCharArray()));
+      Assert.Equal(WithBcc(SOH + "SB051" + STX + "04A1" + ETX).PadRight(64, '\0'),
+                   SelvaNexEpso.writeCardCode(0xB0, new byte[] { 0x04, 0xA1 }));
     }
 
     [Fact]

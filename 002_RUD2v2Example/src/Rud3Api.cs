@@ -115,7 +115,7 @@ class Rud3Api
 
    
     [DllImport("SelvaNex3.dll", CallingConvention = CallingConvention.Cdecl)]
-    public static extern UInt32 rud3GetDeviceType(StringBuilder SerialNumber, UInt32 DeviceType);
+    public static extern UInt32 rud3GetDeviceType(StringBuilder SerialNumber, ref UInt32 DeviceType);
 
 
     

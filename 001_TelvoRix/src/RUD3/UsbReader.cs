@@ -28,10 +28,13 @@ namespace TelvoRix.RUD3
 
         public UsbReader()
         {
-            // Creating a new instance resets the shared state, dropping any handle another
-            // instance still holds.
-            Connect = false;
-            Handle = IntPtr.Zero;
+            // Creating a new instance resets the shared state, but keeps a connection that another
+            // instance holds open.
+            if (!IsConnect)
+            {
+                Connect = false;
+                Handle = IntPtr.Zero;
+            }
             returnLibrary = rud3.RUD3_OK;
         }
 

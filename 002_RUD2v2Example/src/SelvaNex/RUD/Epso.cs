@@ -96,8 +96,8 @@ namespace SelvaNex.RUD
             }
 
             //код функции
-            buffer[4] = 5;
-            buffer[5] = 1;
+            buffer[4] = 53;
+            buffer[5] = 49;
 
             //STX
             buffer[6] = STX;
@@ -122,8 +122,6 @@ namespace SelvaNex.RUD
                     index++;
                 }
             }
-
-            index ++;
 
             //ETX
             buffer[index] = ETX;

@@ -8,8 +8,8 @@ namespace SelvaNex.RUD
 {
     /// <summary>
     /// Wraps one reader connection. Connect, the handle, the timeouts and the last return code are
-    /// static, so every instance shares one connection, and constructing a new instance resets that
-    /// shared state.
+    /// static, so every instance shares one connection, and constructing a new instance keeps an
+    /// open one.
     /// </summary>
     class UsbReader
     {
@@ -30,8 +30,11 @@ namespace SelvaNex.RUD
         {
             // The Rud3Api instance is not used for calls, since all of its members are static.
             this.ter = new Rud3Api();
-            Connect = false;
-            Handle = new System.IntPtr(0);
+            if (!IsConnect)
+            {
+                Connect = false;
+                Handle = new System.IntPtr(0);
+            }
             // Read waits 1000 and write waits 100, in the units the library uses.
             readTimeOut = 1000;
             writeTimeOut = 100;
@@ -67,8 +70,8 @@ namespace SelvaNex.RUD
             StringBuilder Ver = new StringBuilder(64);
             try
             {
-                // Passes MaxCapacity as the length, not the 64 given to the constructor.
-                returnLibrary = Rud3Api.rud3LibVer(Ver,Ver.MaxCapacity);
+                // Passes the 64 given to the constructor as the length.
+                returnLibrary = Rud3Api.rud3LibVer(Ver,Ver.Capacity);
                 if(returnLibrary != Rud3Api.RUD3_OK)
                     return string.Empty;
 
