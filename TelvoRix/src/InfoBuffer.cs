@@ -44,9 +44,9 @@ namespace TelvoRix
           // Splitting on both CR and LF with RemoveEmptyEntries drops the blank entries between
           // them, so each logged line becomes one indented green entry.
           string[] MessageTab = Data.Split(Environment.NewLine.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-          foreach (string stro in MessageTab)
+          foreach (string Line in MessageTab)
           {
-            message(stro.Insert(0, "\t"), msgDataFont, Color.Green);
+            message(Line.Insert(0, "\t"), msgDataFont, Color.Green);
           }
         }
         private static void message(string msg, Font msgFont, Color msgColor)
@@ -130,7 +130,7 @@ namespace TelvoRix
         public string HostReturn { set { Host.AddReturn(value); } }
 
         //[DataTitle], [Input Data]
-        public void AddTreminalData(string DataTitle, object Value)
+        public void AddTerminalData(string DataTitle, object Value)
         {
             Terminal.AddData(DataTitle, Value);
         }
@@ -145,14 +145,14 @@ namespace TelvoRix
            // exchange.
            InfoBuffer.messageTitle(Title);
            //Host
-           string TerminalConsol = string.Empty;
-           foreach (string Line in Host.Value){TerminalConsol += (Line + Environment.NewLine);}
-           InfoBuffer.messageData(Host.GetTitle(), TerminalConsol);
+           string HostConsol = string.Empty;
+           foreach (string Line in Host.Value){HostConsol += (Line + Environment.NewLine);}
+           InfoBuffer.messageData(Host.GetTitle(), HostConsol);
             //Terminal
            {
-             string HostConsol = string.Empty;
-             foreach (string Line in Terminal.Value) { HostConsol += (Line + Environment.NewLine); }
-             InfoBuffer.messageData(Terminal.GetTitle(), HostConsol);
+             string TerminalConsol = string.Empty;
+             foreach (string Line in Terminal.Value) { TerminalConsol += (Line + Environment.NewLine); }
+             InfoBuffer.messageData(Terminal.GetTitle(), TerminalConsol);
            }
          }
         string Title;

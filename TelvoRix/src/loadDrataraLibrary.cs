@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace TelvoRix {
     public class loadDrataraLibrary { 
         [System.Runtime.InteropServices.DllImport("kernel32", SetLastError = true, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
-        private static extern IntPtr LoadLibrary(string librayName);
+        private static extern IntPtr LoadLibrary(string libraryName);
         /// <summary>
         /// Static constructor: it runs once, before the first use of this class, so the libraries
         /// are mapped into the process before any call into them.

@@ -302,7 +302,7 @@ namespace RUD2v2Example
             this.buttonRelayOff.TabIndex = 19;
             this.buttonRelayOff.Text = "relay Off";
             this.buttonRelayOff.UseVisualStyleBackColor = true;
-            this.buttonRelayOff.Click += new System.EventHandler(this.buttonRealyOff_Click);
+            this.buttonRelayOff.Click += new System.EventHandler(this.buttonRelayOff_Click);
             // 
             // buttonRelayON
             // 
@@ -313,7 +313,7 @@ namespace RUD2v2Example
             buttonRelayON.TabIndex = 18;
             buttonRelayON.Text = "relay On";
             buttonRelayON.UseVisualStyleBackColor = true;
-            buttonRelayON.Click += new System.EventHandler(this.buttonRealyON_Click);
+            buttonRelayON.Click += new System.EventHandler(this.buttonRelayON_Click);
             // 
             // buttonLedRedOff
             // 

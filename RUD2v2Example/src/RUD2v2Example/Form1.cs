@@ -128,7 +128,7 @@ namespace RUD2v2Example
             }
         }
 
-        void buttonRealyON_Click(object sender, EventArgs e) {
+        void buttonRelayON_Click(object sender, EventArgs e) {
             try {
                 MyReader.RelayON();
             } catch (Exception ex) {
@@ -136,7 +136,7 @@ namespace RUD2v2Example
             }
         }
 
-        void buttonRealyOff_Click(object sender, EventArgs e) {
+        void buttonRelayOff_Click(object sender, EventArgs e) {
             try {
                 MyReader.RelayOff();
             } catch (Exception ex) {
@@ -146,7 +146,7 @@ namespace RUD2v2Example
 
         void buttonLedRedOn_Click(object sender, EventArgs e) {
             try {
-                MyReader.lenRedON();
+                MyReader.ledRedON();
             } catch (Exception ex) {
                 MessageBox.Show(ex.Message, "error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
@@ -154,7 +154,7 @@ namespace RUD2v2Example
 
         void buttonLedRedOff_Click(object sender, EventArgs e) {
             try {
-                MyReader.lenRedOff();
+                MyReader.ledRedOff();
             } catch (Exception ex) {
                 MessageBox.Show(ex.Message, "error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
@@ -162,7 +162,7 @@ namespace RUD2v2Example
 
         void buttonLedGreenOn_Click(object sender, EventArgs e) {
             try {
-                MyReader.lenGreenON();
+                MyReader.ledGreenON();
             } catch (Exception ex) {
                 MessageBox.Show(ex.Message, "error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
@@ -170,7 +170,7 @@ namespace RUD2v2Example
 
         void buttonLedGreenOff_Click(object sender, EventArgs e) {
             try {
-                MyReader.lenGreenOff();
+                MyReader.ledGreenOff();
             } catch (Exception ex) {
                 MessageBox.Show(ex.Message, "error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }

@@ -384,7 +384,7 @@ namespace TelvoRix.Mifare
                 consol.TerminalReturn = EpsoParser.Return(returnLibrary);
                 if (returnLibrary == EpsoParser.MIFARE_OK)
                 {
-                  consol.AddTreminalData("DATA", Data);
+                  consol.AddTerminalData("DATA", Data);
                 }
               }
             }
@@ -468,7 +468,7 @@ namespace TelvoRix.Mifare
                 consol.TerminalReturn = EpsoParser.Return(returnLibrary);
                 if (returnLibrary == EpsoParser.MIFARE_OK)
                 {
-                  consol.AddTreminalData("Card CODE",new string(ID_Data).TrimEnd('\0'));
+                  consol.AddTerminalData("Card CODE",new string(ID_Data).TrimEnd('\0'));
                 }
               }
             }
@@ -510,7 +510,7 @@ namespace TelvoRix.Mifare
                 {
                   // Trims the 10-byte buffer to the ID length the library reported.
                   Array.Resize(ref cardLogicSer, FrameLength);
-                  consol.AddTreminalData("Card ID", cardLogicSer);
+                  consol.AddTerminalData("Card ID", cardLogicSer);
                 }
               }
             }
@@ -534,7 +534,7 @@ namespace TelvoRix.Mifare
             if (!Answer.Equals(string.Empty))
             {
               Answer = TelvoRix.RUD3_v2.Epso.getSignature(Answer);
-              consol.AddTreminalData("Read Signature", Answer);
+              consol.AddTerminalData("Read Signature", Answer);
               return Answer;
             }
           }
@@ -558,7 +558,7 @@ namespace TelvoRix.Mifare
             if (!Answer.Equals(string.Empty))
             {
               Answer = TelvoRix.RUD3_v2.Epso.getCardBuffer(Answer,65, 49);
-              consol.AddTreminalData("Read card code", Answer);
+              consol.AddTerminalData("Read card code", Answer);
               return Answer;
             }
           }
@@ -582,7 +582,7 @@ namespace TelvoRix.Mifare
             if (!Answer.Equals(string.Empty))
             {
               Answer = TelvoRix.RUD3_v2.Epso.getAnswer(Answer, 53, 49);
-              consol.AddTreminalData("Write card code",Answer);
+              consol.AddTerminalData("Write card code",Answer);
               return !Answer.Equals(string.Empty);
             }
           }

@@ -46,9 +46,9 @@ namespace TelvoRix.RUD3_v2
             return new string(frame);
         }
 
-        public static String getSignature(String reciveFrame)
+        public static String getSignature(String receiveFrame)
         {
-            Char[] frame = reciveFrame.ToCharArray();
+            Char[] frame = receiveFrame.ToCharArray();
             Byte[] buff = new Byte[frame.Length];
             for (Int32 i = 0; i < buff.Length; i++)
             {
@@ -65,7 +65,7 @@ namespace TelvoRix.RUD3_v2
                 Int32 stop = buff.Length - 2;
                 // A reply shorter than 9 characters makes the length negative and Substring
                 // throws; a reply shorter than 6 fails the header index checks first.
-                return (reciveFrame.Substring(start, stop - start));
+                return (receiveFrame.Substring(start, stop - start));
             }
             return String.Empty;
         }
@@ -104,9 +104,9 @@ namespace TelvoRix.RUD3_v2
             return new string(frame);
         }
 
-        public static String getCardBuffer(String reciveFrame, Byte funCode1, Byte funCode2)
+        public static String getCardBuffer(String receiveFrame, Byte funCode1, Byte funCode2)
         {
-            Char[] frame = reciveFrame.ToCharArray();
+            Char[] frame = receiveFrame.ToCharArray();
             Byte[] buff = new Byte[frame.Length];
             for (Int32 i = 0; i < buff.Length; i++)
             {
@@ -117,7 +117,7 @@ namespace TelvoRix.RUD3_v2
             {
                 Int32 start = 7;
                 Int32 stop = buff.Length - 2;
-                return (reciveFrame.Substring(start, stop - start));
+                return (receiveFrame.Substring(start, stop - start));
             }
             return String.Empty;
         }
@@ -125,9 +125,9 @@ namespace TelvoRix.RUD3_v2
         /// <summary>
         /// Same validation and extraction as getCardBuffer.
         /// </summary>
-        public static String getAnswer(String reciveFrame, Byte funCode1, Byte funCode2)
+        public static String getAnswer(String receiveFrame, Byte funCode1, Byte funCode2)
         {
-            Char[] frame = reciveFrame.ToCharArray();
+            Char[] frame = receiveFrame.ToCharArray();
             Byte[] buff = new Byte[frame.Length];
             for (Int32 i = 0; i < buff.Length; i++)
             {
@@ -138,7 +138,7 @@ namespace TelvoRix.RUD3_v2
             {
                 Int32 start = 7;
                 Int32 stop = buff.Length - 2;
-                return (reciveFrame.Substring(start, stop - start));
+                return (receiveFrame.Substring(start, stop - start));
             }
             return String.Empty;
         }

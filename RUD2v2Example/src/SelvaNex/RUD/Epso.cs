@@ -146,11 +146,11 @@ namespace SelvaNex.RUD
         /// <summary>
         /// Вычленяет ответ из сообщения от контроллера
         /// </summary>        
-        public static string getCardBuffer(string reciveFrame, byte funCode1, byte funCode2)
+        public static string getCardBuffer(string receiveFrame, byte funCode1, byte funCode2)
         {
             // Each character is turned into one byte. Convert.ToByte throws for any character
             // above 255.
-            char[] chArr = reciveFrame.ToCharArray();
+            char[] chArr = receiveFrame.ToCharArray();
             byte[] sarr = new byte[chArr.Length];
             for (int i = 0; i < sarr.Length;i++)
             {
@@ -170,7 +170,7 @@ namespace SelvaNex.RUD
                 // The payload runs from the character after STX (position 7) up to, but not
                 // including, the last two characters, which are taken as ETX and BCC. A
                 // 10-character reply yields a 1-character payload.
-                return reciveFrame.Substring(index, len-index);
+                return receiveFrame.Substring(index, len-index);
 
             }
                 return string.Empty;
@@ -284,10 +284,10 @@ namespace SelvaNex.RUD
         /// <summary>
         /// Вычленяет ответ из сообщения от контроллера
         /// </summary>        
-        public static string getAnswer(string reciveFrame, byte funCode1, byte funCode2)
+        public static string getAnswer(string receiveFrame, byte funCode1, byte funCode2)
         {
             // This uses the same validation and extraction rules as getCardBuffer.
-            char[] chArr = reciveFrame.ToCharArray();
+            char[] chArr = receiveFrame.ToCharArray();
             byte[] sarr = new byte[chArr.Length];
             for (int i = 0; i < sarr.Length; i++)
             {
@@ -299,7 +299,7 @@ namespace SelvaNex.RUD
                 int index = 7;
                 int len = sarr.Length - 2;
 
-                return reciveFrame.Substring(index, len - index);
+                return receiveFrame.Substring(index, len - index);
 
             }
                 return string.Empty;

@@ -119,7 +119,7 @@ namespace SelvaNex.RUD
         #endregion
 
         #region output_green
-        public bool lenGreenON()
+        public bool ledGreenON()
         {
             // The green light uses 68, with 53 for on and 52 for off. Red uses 68 as well, but
             // with 49 and 48.
@@ -134,7 +134,7 @@ namespace SelvaNex.RUD
             return false;
         }
 
-        public bool lenGreenOff()
+        public bool ledGreenOff()
         {
             string cmd = Epso.OutputOff(0, 68, 52);
 
@@ -149,7 +149,7 @@ namespace SelvaNex.RUD
         #endregion
 
         #region output_red
-        public bool lenRedON()
+        public bool ledRedON()
         {
             string cmd = Epso.OutputON(0, 68, 49);
 
@@ -162,7 +162,7 @@ namespace SelvaNex.RUD
             return false;
         }
 
-        public bool lenRedOff()
+        public bool ledRedOff()
         {
             string cmd = Epso.OutputOff(0, 68, 48);
 
