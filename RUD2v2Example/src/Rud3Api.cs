@@ -71,8 +71,7 @@ class Rud3Api
     /// </summary>
     public static UInt32 rud3GetDeviceCount(ref UInt32 DeviceCount)
     {
-        UInt16 D = 0x0000;
-        return rud3GetDeviceCount(ref DeviceCount, D);
+        return rud3GetDeviceCount(ref DeviceCount, ALL_DEVICES);
     }
 
     
@@ -89,9 +88,7 @@ class Rud3Api
     /// </summary>
     public static UInt32 rud3GetSerialNumber(UInt32 DeviceCount, StringBuilder SerialNumber)
     {
-
-        UInt16 D = 0x0000;
-        return rud3GetSerialNumber(DeviceCount, D, SerialNumber);
+        return rud3GetSerialNumber(DeviceCount, ALL_DEVICES, SerialNumber);
     }
 
    

@@ -36,8 +36,7 @@ namespace RUD2v2Example
 		}
 
         void buttonDeviceList_Click(object sender, EventArgs e) {
-            List<string[]> DevList = new List<string[]>();
-            DevList = MyReader.FindAll();
+            List<string[]> DevList = MyReader.FindAll();
             // Clears rows from an earlier listing so repeated clicks don't pile up duplicates.
             deviceList.RowCount = 0;
             foreach (string[] device in DevList) {

@@ -26,8 +26,8 @@ namespace TelvoRix.Mifare
         /// KeyType is the raw byte passed to the native library, so this property only maps between
         /// the enum and 0 or 1.
         /// </summary>
-        public KeyTypeBlockAccess keyType { get { return KeyType == 0 ? KeyTypeBlockAccess.TypeA : KeyTypeBlockAccess.TypeB; } set { KeyType = value == KeyTypeBlockAccess.TypeA ? (byte)0 : (byte)1; } }
-        public string GetKeyType() { return KeyType == 0 ? "TypeA" : "TypeB"; }
+        public KeyTypeBlockAccess keyType { get { return KeyType == EpsoParser.MF_CLASSIC_KEY_TYPE_A ? KeyTypeBlockAccess.TypeA : KeyTypeBlockAccess.TypeB; } set { KeyType = value == KeyTypeBlockAccess.TypeA ? EpsoParser.MF_CLASSIC_KEY_TYPE_A : EpsoParser.MF_CLASSIC_KEY_TYPE_B; } }
+        public string GetKeyType() { return KeyType == EpsoParser.MF_CLASSIC_KEY_TYPE_A ? "TypeA" : "TypeB"; }
         public byte[] key
         {
             get { return Key; }
@@ -55,7 +55,7 @@ namespace TelvoRix.Mifare
             // gets the same result.
             if (Sector == 0)
             {
-              if (KeyType == 0)
+              if (KeyType == EpsoParser.MF_CLASSIC_KEY_TYPE_A)
               {
                 defaultKey[0] = 0xFF;
                 defaultKey[1] = 0xFF;
@@ -256,14 +256,14 @@ namespace TelvoRix.Mifare
         //*******************************************//
         public List<string[]> FindAll()
         {
-          // Merges readers of device types 6, 1 and 13 in that order into one list.
-          List<string[]> rudData = getDevices(6);
-          List<string[]> rudv2Data = getDevices(1);
+          // Merges RUD-2, RUD-3 and RUD-4 readers in that order into one list.
+          List<string[]> rudData = getDevices(TelvoRix.RUD3.rud3.RUD_2);
+          List<string[]> rudv2Data = getDevices(TelvoRix.RUD3.rud3.RUD_3);
           for(int i = 0; i< rudv2Data.Count; i++)
           {
             rudData.Add(rudv2Data[i]);
           }
-          List<string[]> rudv2VCPData = getDevices(13);
+          List<string[]> rudv2VCPData = getDevices(TelvoRix.RUD3.rud3.RUD_4);
           for (int i = 0; i < rudv2VCPData.Count; i++)
           {
             rudData.Add(rudv2VCPData[i]);
@@ -317,7 +317,7 @@ namespace TelvoRix.Mifare
             {
                 returnLibrary = TelvoRix.RUD3.rud3.rud3GetDeviceCount(ref deviceCount,
                                                                                   deviceTypeId);
-                if (returnLibrary == 0)
+                if (returnLibrary == TelvoRix.RUD3.rud3.RUD3_OK)
                 {
                     for (uint i = 0; i < deviceCount; i++)
                     {
@@ -325,15 +325,15 @@ namespace TelvoRix.Mifare
                         description.Clear();
                         port.Clear();
                         returnLibrary = TelvoRix.RUD3.rud3.rud3GetSerialNumber(i, deviceTypeId, serialNumber);
-                        if (returnLibrary == 0)
+                        if (returnLibrary == TelvoRix.RUD3.rud3.RUD3_OK)
                         {
                             returnLibrary = TelvoRix.RUD3.rud3.rud3GetDescriptionBySerialNumber(serialNumber, description);
-                            if (returnLibrary == 0)
+                            if (returnLibrary == TelvoRix.RUD3.rud3.RUD3_OK)
                             { returnLibrary = TelvoRix.RUD3.rud3.rud3GetPort(serialNumber, port); }
                         }
                         // A device is added only when all three lookups succeeded; a failure skips
                         // only that device.
-                        if (returnLibrary == 0)
+                        if (returnLibrary == TelvoRix.RUD3.rud3.RUD3_OK)
                         {
                             string[] info = new string[4]{serialNumber.ToString(),
                                                                       description.ToString(),
@@ -529,8 +529,7 @@ namespace TelvoRix.Mifare
           try
           {
             string Frame = TelvoRix.RUD3_v2.Epso.readSignature(ID);
-            string Answer = string.Empty;
-            Answer = Communication(Frame.ToCharArray());
+            string Answer = Communication(Frame.ToCharArray());
             if (!Answer.Equals(string.Empty))
             {
               Answer = TelvoRix.RUD3_v2.Epso.getSignature(Answer);
@@ -553,8 +552,7 @@ namespace TelvoRix.Mifare
             // The numeric arguments are passed through unchanged from this call; their meaning is
             // defined by the Epso helper.
             string Frame = TelvoRix.RUD3_v2.Epso.readCardBuffer(ID,65, 49);
-            string Answer = string.Empty;
-            Answer = Communication(Frame.ToCharArray());
+            string Answer = Communication(Frame.ToCharArray());
             if (!Answer.Equals(string.Empty))
             {
               Answer = TelvoRix.RUD3_v2.Epso.getCardBuffer(Answer,65, 49);
@@ -575,8 +573,7 @@ namespace TelvoRix.Mifare
           try
           {
             string Frame = TelvoRix.RUD3_v2.Epso.writeCardCode(ID, cardCode);
-            string Answer = string.Empty;
-            Answer = Communication(Frame.ToCharArray());
+            string Answer = Communication(Frame.ToCharArray());
             // Returns true only when the answer parses as a write card code reply; getAnswer gives
             // an empty string for any other answer.
             if (!Answer.Equals(string.Empty))

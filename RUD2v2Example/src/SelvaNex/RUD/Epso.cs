@@ -322,7 +322,7 @@ namespace SelvaNex.RUD
             }
             // Setting bit 5 keeps the result at 0x20 or above. A frame built here therefore never
             // carries a control-range byte (SOH, STX, ETX) in its checksum position.
-            bcc |= (byte)0x20;
+            bcc |= 0x20;
             return bcc;
         }
     }

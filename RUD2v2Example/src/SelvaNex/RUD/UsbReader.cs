@@ -33,12 +33,12 @@ namespace SelvaNex.RUD
             if (!IsConnect)
             {
                 Connect = false;
-                Handle = new System.IntPtr(0);
+                Handle = System.IntPtr.Zero;
             }
             // Read waits 1000 and write waits 100, in the units the library uses.
             readTimeOut = 1000;
             writeTimeOut = 100;
-            returnLibrary = 0;
+            returnLibrary = Rud3Api.RUD3_OK;
         }
         //------------------------------------------------------//
         #endregion
