@@ -26,7 +26,7 @@ namespace TelvoRix.RUD3
         internal const uint RUD3_WRITE_ERROR = 11;
         internal const uint RUD3_READ_ERROR = 12;
         /// <summary>
-        /// FTD_* values are not referenced by the shown code.
+        /// FTD_* values are not used in this program.
         /// </summary>
         internal const uint FTD_UNKNOW = 0;
         internal const uint FTD_RUD3 = 3;
@@ -53,7 +53,6 @@ namespace TelvoRix.RUD3
         [DllImport("SelvaNex3.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern uint rud3GetDeviceCount(ref uint DeviceCount, UInt16 DeviceType);
 
-        #region - 1
         /// <summary>
         /// Convenience overload that counts readers of every type.
         /// </summary>
@@ -61,12 +60,10 @@ namespace TelvoRix.RUD3
         {
             return rud3GetDeviceCount(ref DeviceCount, ALL_DEVICES);
         }
-        #endregion
 
         [DllImport("SelvaNex3.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern uint rud3GetSerialNumber(uint DeviceCount, UInt16 DeviceType, StringBuilder SerialNumber);
 
-        #region - 1
         /// <summary>
         /// Fetches the serial number of the device at the given index among all device types; index
         /// runs from 0 to count - 1.
@@ -75,7 +72,6 @@ namespace TelvoRix.RUD3
         {
             return rud3GetSerialNumber(DeviceCount, ALL_DEVICES, SerialNumber);
         }
-        #endregion
 
         [DllImport("SelvaNex3.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern uint rud3GetIndex(StringBuilder SerialNumber, uint DeviceCount);
